@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.CYNORIX.GameManagerFramework.Base;
 using UnityEngine.EventSystems;
 /// <summary>
 /// Home-screen button that asks the scene to start loading when a tap's raycast hits this object.

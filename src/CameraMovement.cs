@@ -71,11 +71,10 @@ public class CameraMovement : MonoBehaviour {
                 _transform.rotation = Quaternion.Lerp(_startRotation, rot, _time);
             }
 
-            // Movement stops at the end only when a listener is attached; without one it keeps
-            // running past 1.
+            // Movement stops at the end, then any listener is told.
             if (_time >= 1) {
+                IsMovementActive = false;
                 if (OnFinishMovement != null) {
-                    IsMovementActive = false;
                     OnFinishMovement();
                 }
             }

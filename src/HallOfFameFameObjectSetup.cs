@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.CYNORIX.GameManagerFramework.Base;
 
 /// <summary>
 /// Drives one trophy-hall object through two animators: the object itself and its price tag, which

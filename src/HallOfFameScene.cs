@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using com.CYNORIX.GameManagerFramework.Base;
 
 public class HallOfFameScene : Scene {
     [RedNull]

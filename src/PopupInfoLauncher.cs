@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.CYNORIX.GameManagerFramework.Base;
 
 /// <summary>
 /// Holds a localization id and a key; it has no behaviour of its own.

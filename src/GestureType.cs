@@ -1,0 +1,5 @@
+/// <summary>
+/// The kind of a Gesture.
+/// </summary>
+public enum GestureType {
+}
