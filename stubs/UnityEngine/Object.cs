@@ -60,7 +60,7 @@ namespace UnityEngine {
             foreach (Component c in source.components.Skip(1)) {
                 copies[c] = clone.Attach((Component)Activator.CreateInstance(c.GetType()));
             }
-            foreach (KeyValuePair<object, object> pair in copies.Skip(1)) {
+            foreach (KeyValuePair<object, object> pair in copies) {
                 foreach (FieldInfo field in pair.Key.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
                     object value = field.GetValue(pair.Key);
                     if (field.FieldType.IsValueType || value is string || value is Object) {
