@@ -74,6 +74,9 @@ public class FrameworkTests {
     [Fact]
     public void SingletonsAdoptThePlacedOneOrMakeAKeptOne() {
         Assert.Same(World.manager, SingletonGameObject<GameManager>.Instance);
+        CoroutineStackManager placed = new GameObject().AddComponent<CoroutineStackManager>();
+        Assert.Same(placed, SingletonGameObject<CoroutineStackManager>.Instance);
+        Application.LoadLevel("Test");
         CoroutineStack stack = SingletonGameObject<CoroutineStackManager>.Instance.Create();
         Application.LoadLevel("Test");
         Assert.Same(SingletonGameObject<CoroutineStackManager>.Instance, stack.mgr);

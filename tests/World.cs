@@ -5,8 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One GameManager for the whole run, built as the example builds it: destroying a singleton ends
-/// it for the rest of the run.
+/// One GameManager for the whole run, built as the example builds it.
 /// </summary>
 static class World {
     public static readonly GameManager manager = Program.BuildPersistent();

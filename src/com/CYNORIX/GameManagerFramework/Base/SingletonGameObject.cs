@@ -76,9 +76,14 @@ namespace com.CYNORIX.GameManagerFramework.Base {
 		protected virtual void OnDisable(){}
 		
 		protected virtual void OnDestroy(){
-			// Destroying any instance of T makes Instance return null for the rest of the run.
+			// Only the instance itself is forgotten; the next call finds or makes another.
+			if (_instance == this) {
+				_instance = null;
+			}
+		}
+		
+		protected virtual void OnApplicationQuit(){
 			applicationIsQuitting = true;
-			_instance = null;
 		}
 		
 		protected virtual void Update(){}
