@@ -53,18 +53,18 @@ public class ButtonHomeGoToScene : CustomMono {
     /// </summary>
     public void OnClick(PointerEventData eventData) {
         if (_scene == null) {
-            _scene = com.CYNORIX.GameManagerFramework.Base.SingletonGameObject<com.CYNORIX.GameManagerFramework.Base.GameManager>.Instance.currentScene as HomeScene;
+            _scene = SingletonGameObject<GameManager>.Instance.currentScene as HomeScene;
         }
 
         if (_scene == null) {
-            Debug.LogWarning(string.Format("[BtnHomeGoToScene] _scene == NULL", new object[0]));
+            Debug.LogWarning("[BtnHomeGoToScene] _scene == NULL");
         }
         else if (_active) {
             // The scroll collider is turned off during the raycast so it cannot be hit instead of
             // the button, then turned back on.
             scrollCollider.enabled = false;
             Ray ray = raycastCamera.ScreenPointToRay(eventData.position);
-            RaycastHit hit = new RaycastHit();
+            RaycastHit hit;
 
 
             if (Physics.Raycast(ray, out hit)) {
