@@ -198,7 +198,7 @@ public class UserDataController : CustomMono {
         }
         if (!ExistsPendingPoints(sceneId)) {
             int scenePoints = SingletonGameObject<GameManager>.Instance.GameConfigManager.GetSceneRewardPoints(sceneId);
-            Debug.Log(string.Format("[UserDataController] Añadimos {0} puntos de {1}", scenePoints.ToString(), sceneId));
+            Debug.Log(string.Format("[UserDataController] Añadimos {0} puntos de {1}", scenePoints, sceneId));
             AddUserPendingPoints(sceneId, scenePoints);
         }
     }
@@ -278,7 +278,7 @@ public class UserDataController : CustomMono {
             }
             else {
                 userData = new UserData();
-                Debug.Log(string.Format("[UserDataController ]UserData doesn't exist!! Initializing...", new object[0]));
+                Debug.Log("[UserDataController ]UserData doesn't exist!! Initializing...");
             }
 
             read = true;
