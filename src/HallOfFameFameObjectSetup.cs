@@ -167,7 +167,7 @@ public class HallOfFameFameObjectSetup : CustomMono {
             Debug.Log("[HallOfFameFameObjectSetup] animator == NULL");
             return;
         }
-        StartCoroutine(animator.Play(HallOfFameFameObjectSetup.DOBUYSTATE, HandleBuyAnimationFinish, 0, 0f, 1f));
+        StartCoroutine(animator.Play(DOBUYSTATE, HandleBuyAnimationFinish, 0, 0f, 1f));
     }
 
     private void HandleBuyAnimationFinish() {
