@@ -66,9 +66,9 @@ public class PopupFamePurchase : PopUpLayer {
         fameObjectSetup = gameObj.GetComponent<HallOfFameFameObjectSetup>();
         // Saves the prefab's local scale and restores it after parenting so the placeholder's
         // scale does not change the preview size.
-        Vector3 lossyScale = fameObjectSetup.CachedTransform.localScale;
+        Vector3 localScale = fameObjectSetup.CachedTransform.localScale;
         fameObjectSetup.CachedTransform.SetParent(objectPlaceholder);
-        fameObjectSetup.CachedTransform.localScale = lossyScale;
+        fameObjectSetup.CachedTransform.localScale = localScale;
         fameObjectSetup.DoIdleAnimation();
     }
     public void SetHeader(string text) {
