@@ -63,8 +63,7 @@ namespace com.CYNORIX.GameManagerFramework.Base {
 						// Recurses only when both the owning object's type and the value's type
 						// are serializable.
 						if(fv != null && t.IsSerializable){
-							Type _t = fv.GetType();
-							if(_t.IsSerializable){
+							if(fv.GetType().IsSerializable){
 								this.drawData(prefix+"."+field.Name, fv);
 							}
 						}
